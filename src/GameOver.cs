@@ -113,11 +113,12 @@ public class GameOver : MonoBehaviour
 		}
 
 		// The ad result arrives through the ad manager's static flags, so it is polled every
-		// frame. The completed flag is cleared after handling.
+		// frame. Both flags are cleared after handling, so each result is handled once.
 		if (AdsManagerKG.rewardedVideoCallBackReturned)
 		{
 			RewardedVideoStatus (AdsManagerKG.rewardedVideoCompleted);
 			AdsManagerKG.rewardedVideoCompleted = false;
+			AdsManagerKG.rewardedVideoCallBackReturned = false;
 		}
 	}
 

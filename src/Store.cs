@@ -22,16 +22,28 @@ public class Store : MonoBehaviour {
     public void onClick60000()
     {
         buttonClick.Play();
+        buyCash(60000);
     }
 
     public void onClick150000()
     {
         buttonClick.Play();
+        buyCash(150000);
     }
 
     public void onClick350000()
     {
         buttonClick.Play();
+        buyCash(350000);
+    }
+
+    // Cash is added only when the billing answers that the pack was paid for.
+    void buyCash(int cash)
+    {
+        if (Billing.Purchase("cash" + cash))
+        {
+            PlayerPrefs.SetInt("CurrentCash", PlayerPrefs.GetInt("CurrentCash") + cash);
+        }
     }
 
     public void onClickBack()
