@@ -70,7 +70,7 @@ public static class Host
 		foreach (Behaviour script in Engine.Behaviours ())
 		{
 			MethodInfo method = script.GetType ().GetMethod (handler, Type.EmptyTypes);
-			if (method != null && method.IsPublic)
+			if (method != null)
 			{
 				try
 				{
