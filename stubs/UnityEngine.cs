@@ -279,7 +279,7 @@ namespace UnityEngine
 		/// <summary>The behaviours of the active scene's objects that are active now.</summary>
 		public static List<Behaviour> Behaviours ()
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<Behaviour> ().ToList ();
+			return Objects ().SelectMany (o => o.components).OfType<Behaviour> ().ToList ();
 		}
 
 		public static IEnumerable<GameObject> Objects ()
