@@ -86,6 +86,10 @@ public class AdsManagerKG : MonoBehaviour {
 	//Fetch Static Interstitial Ad
 	public static void FetchStaticInterstitial(){
 		
+		// Each scene fetches anew, so the ad it replaces is destroyed first.
+		if (staticInterstitialAdmob != null) {
+			DestroyStaticInterstitial ();
+		}
 		staticInterstitialAdmob = new InterstitialAd(id_StaticInterstitial_Admob);
 		AdRequest request = new AdRequest.Builder().Build();
 		staticInterstitialAdmob.LoadAd(request);
@@ -94,6 +98,9 @@ public class AdsManagerKG : MonoBehaviour {
 	//Fetch Video Interstitial Ad
 	public static void FetchVideoInterstitial(){
 		
+		if (videoInterstitialAdmob != null) {
+			DestroyVideoInterstitial ();
+		}
 		videoInterstitialAdmob = new InterstitialAd(id_VideoInterstitial_Admob);
 		AdRequest request = new AdRequest.Builder().Build();
 		videoInterstitialAdmob.LoadAd(request);

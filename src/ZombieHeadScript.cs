@@ -39,8 +39,10 @@ public class ZombieHeadScript : MonoBehaviour {
     {
 
         // as the player shot the zombie
-        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet")
+        // deerShot is cleared on the first hit, so a bullet that stays inside kills and counts only once.
+        if (deerShot && StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet")
         {
+            deerShot = false;
             Handheld.Vibrate();
 
             shotChecker.text = "Vibrate";
