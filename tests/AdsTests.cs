@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>Job 21: the ad manager.</summary>
+/// <summary>The ad manager.</summary>
 public class AdsTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>Jobs 18 to 20: the result screen, its buttons and the rewarded video.</summary>
+/// <summary>The result screen, its buttons and the rewarded video.</summary>
 public class GameOverTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 10: the intro, the main menu and the store.</summary>
+/// <summary>The intro, the main menu and the store.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 to 17: playing a level, shooting and the end of a level.</summary>
+/// <summary>Playing a level, shooting and the end of a level.</summary>
 public class PlayTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 to 14: choosing and buying a gun, and choosing a level.</summary>
+/// <summary>Choosing and buying a gun, and choosing a level.</summary>
 public class SelectionTests : GameTest
 {
 	[Fact]
