@@ -52,9 +52,7 @@ public class LevelSelection : MonoBehaviour {
 	public void LoadNextScene ()
 	{
 		string source = "Level " + StaticSctipt.LevelSelected;
-		// Widened to long for the event value, so level 7 is logged with value 7.
-		long x = StaticSctipt.LevelSelected;
-		gA.LogEvent("Levels","Pressed Button",source,x);
+		gA.LogEvent("Levels","Pressed Button",source,StaticSctipt.LevelSelected);
 		// The scene after this one in the build order must be the gameplay scene.
 		SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
 	}
