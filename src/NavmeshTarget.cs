@@ -10,7 +10,7 @@ public class NavmeshTarget : MonoBehaviour {
     NavMeshAgent navMeshAgent;
     public Transform target;
     public bool stop;
-    Animation zombAmin;
+    Animation zombieAnim;
     bool checker;
     bool distanceChecker;
     public GameObject bloodScreen;
@@ -32,20 +32,20 @@ public class NavmeshTarget : MonoBehaviour {
         // Set the agent to go to the currently selected destination
         navMeshAgent.destination = target.position;
 
-        zombAmin = transform.GetChild(0).gameObject.GetComponent<Animation>();
+        zombieAnim = transform.GetChild(0).gameObject.GetComponent<Animation>();
         // Picks the clip from the agent speed: 1.5 or 2 shamble, 3.5 run, 0 idle. Any other speed
         // keeps the default clip.
         if (gameObject.GetComponent<NavMeshAgent>().speed == 2 || gameObject.GetComponent<NavMeshAgent>().speed == 1.5)
         {
-            zombAmin.Play("shamble");
+            zombieAnim.Play("shamble");
         }
         else if (gameObject.GetComponent<NavMeshAgent>().speed == 3.5)
         {
-            zombAmin.Play("zombieRun");
+            zombieAnim.Play("zombieRun");
         }
         else if (gameObject.GetComponent<NavMeshAgent>().speed == 0)
         {
-            zombAmin.Play("idle");
+            zombieAnim.Play("idle");
         }
 
         // Contact checks only begin 5 seconds after spawn.
@@ -62,13 +62,13 @@ public class NavmeshTarget : MonoBehaviour {
             if (GetComponent<ZombieDamageManager>().hp > 0)
             {
                 // A zombie already on the ground keeps crawling instead of standing up to attack.
-                if (zombAmin.IsPlaying("crawl") || zombAmin.IsPlaying("beginToCrawl") || zombAmin.IsPlaying("fallToFace") || zombAmin.IsPlaying("hit1"))
+                if (zombieAnim.IsPlaying("crawl") || zombieAnim.IsPlaying("beginToCrawl") || zombieAnim.IsPlaying("fallToFace") || zombieAnim.IsPlaying("hit1"))
                 {
-                    zombAmin.CrossFade("crawl", 0.1f);
+                    zombieAnim.CrossFade("crawl", 0.1f);
                 }
                 else
                 {
-                    zombAmin.Play("attack2");
+                    zombieAnim.Play("attack2");
                 }
                 killSound.Play();
                 StartCoroutine(lifeWaiter(0.01f));
