@@ -44,7 +44,7 @@ public class TelreDexScript : MonoBehaviour {
 		else 
 		{
 			localAd.SetActive (false);
-			StartCoroutine (waiter1 (0.6f));
+			StartCoroutine (loadingWaiter (0.6f));
 		}
 
 
@@ -56,7 +56,7 @@ public class TelreDexScript : MonoBehaviour {
 	/// Eight waits of w run before scene 1 loads, so the total is 8w: 0.6 gives 4.8 s and 0.5 gives
 	/// 4.0 s.
 	/// </summary>
-	IEnumerator waiter1 (float w)
+	IEnumerator loadingWaiter (float w)
 	{
 		yield return new WaitForSeconds (w);
 		loading.text = "Loading.";
@@ -87,7 +87,7 @@ public class TelreDexScript : MonoBehaviour {
 		gA.LogEvent("Zombie Hunter 3D Zombie Slayer Ad","Clicked Ad","at INTRO",1);
 		Application.OpenURL("market://details?id=com.example.zombie.slayer");
 		localAd.SetActive (false);
-		StartCoroutine (waiter1 (0.5f));
+		StartCoroutine (loadingWaiter (0.5f));
 	}
 
 	public void OnClickInstall ()
@@ -95,14 +95,14 @@ public class TelreDexScript : MonoBehaviour {
 		gA.LogEvent("Zombie Hunter 3D Zombie Slayer Ad","Clicked Install","at INTRO",2);
 		Application.OpenURL("market://details?id=com.example.zombie.slayer");
 		localAd.SetActive (false);
-		StartCoroutine (waiter1 (0.5f));
+		StartCoroutine (loadingWaiter (0.5f));
 	}
 
 	public void OnCloseAd ()
 	{
 		gA.LogEvent("Zombie Hunter 3D Zombie Slayer Ad","Clicked Later","at INTRO",3);
 		localAd.SetActive (false);
-		StartCoroutine (waiter1 (0.5f));
+		StartCoroutine (loadingWaiter (0.5f));
 	}
 
 		/// <summary>
