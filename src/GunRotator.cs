@@ -28,9 +28,7 @@ public class GunRotator : MonoBehaviour {
 				isRotation = false;
 				// Get movement of the finger since last frame
 				Vector2 touchDeltaPosition = Input.GetTouch(0).deltaPosition;
-				float rotationX = touchDeltaPosition.x;
-				float rotationY = touchDeltaPosition.y;
-				transform.Rotate(0,rotationX * -1.5f,0, Space.World);
+				transform.Rotate(0,touchDeltaPosition.x * -1.5f,0, Space.World);
 			}
 		}
 
